@@ -27,12 +27,14 @@ namespace App.Conversion
 
                 string cmdargs = string.Format(CommandArgumentsForHttp, source, tmpfile);
                 string cmdfile = string.Format(CommandArguments, ExternalProcessRunner.GetToolDirectory());
-                Process ps =ExternalProcessRunner.ExecuteProcessCmd(cmdfile, cmdargs, true);
-                // Fails on a nonzero exit or a missing output file, because either one means there
-                // is no usable image.
-                if (ps.ExitCode != 0 || !File.Exists(tmpfile))
+                using (Process ps =ExternalProcessRunner.ExecuteProcessCmd(cmdfile, cmdargs, true))
                 {
-                    throw new Exception(GalroNix.WeHtmlToImage.Startup.Properties.Resources.FailedToGenerateImageFile);
+                    // Fails on a nonzero exit or a missing output file, because either one means there
+                    // is no usable image.
+                    if (ps.ExitCode != 0 || !File.Exists(tmpfile))
+                    {
+                        throw new Exception(GalroNix.WeHtmlToImage.Startup.Properties.Resources.FailedToGenerateImageFile);
+                    }
                 }
 
                 // File.Copy does not overwrite, so an existing target throws here.

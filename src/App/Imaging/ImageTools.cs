@@ -20,10 +20,12 @@ namespace App.Imaging
         public static void SaveBitmap(Image img,string imgfile)
         {
             //bitmap生成不能写入原文件，原文件把此文件锁住了
-            Bitmap markbmp = new Bitmap(img);
-            img.Dispose();
-            System.IO.File.Delete(imgfile);
-            markbmp.Save(imgfile);
+            using (Bitmap markbmp = new Bitmap(img))
+            {
+                img.Dispose();
+                System.IO.File.Delete(imgfile);
+                markbmp.Save(imgfile);
+            }
         }
 
         public static Bitmap DrawWatermark(string sourcefile, string markstr)
@@ -47,7 +49,9 @@ namespace App.Imaging
             int textsize = bmp.Width / markstr.Length;
 
             // Alpha 120 of 255 leaves the page readable under the mark.
-            graphics.DrawString(markstr, new Font(SystemFonts.DefaultFont.FontFamily, textsize, FontStyle.Bold), new SolidBrush(Color.FromArgb(120, Color.Red)), 0, 0);
+            using (Font font = new Font(SystemFonts.DefaultFont.FontFamily, textsize, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(120, Color.Red)))
+                graphics.DrawString(markstr, font, brush, 0, 0);
             graphics.Flush();
             graphics.Dispose();
             return bmp;
