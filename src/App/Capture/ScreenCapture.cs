@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using DomInterop;
 
@@ -114,13 +115,13 @@ namespace App.Capture
             }
             
             Bitmap bmp = new Bitmap(imgrect.Width, imgrect.Height);
-            IDomDocument doc = wb.Document.DomDocument as IDomDocument;
+            IViewObject doc = wb.Document.DomDocument as IViewObject;
           
             using (Graphics graphc = Graphics.FromImage(bmp))
             {
                 // The HDC must be released before the Graphics is disposed.
                 IntPtr n = graphc.GetHdc();
-                doc.Draw(1, -1, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, n, ref imgrect, ref imgrect2, IntPtr.Zero, 0);
+                doc.Draw(DVASPECT.DVASPECT_CONTENT, -1, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, n, ref imgrect, ref imgrect2, IntPtr.Zero, 0);
                 graphc.ReleaseHdc(n);
             }
             
