@@ -90,19 +90,19 @@ namespace App.Capture
 
             Rectangle rt = wb.Document.Body.ScrollRectangle;
 
-            Rectangle imgrect2=new Rectangle {
+            Rectangle pagerect=new Rectangle {
                 Location = new Point(0, 0),
                 Size = new Size(rt.Width > rect.Width ? rt.Width : rect.Width, rt.Height > rect.Height ? rt.Height : rect.Height)
             };
 
             // Grows the browser to the full page so the draw covers all of it.
-            wb.Width = imgrect2.Width;
-            wb.Height = imgrect2.Height;
+            wb.Width = pagerect.Width;
+            wb.Height = pagerect.Height;
 
             Rectangle imgrect;
             if (imgsz == null)
             {
-                imgrect = imgrect2;
+                imgrect = pagerect;
             }
             else
             {
@@ -117,12 +117,12 @@ namespace App.Capture
             Bitmap bmp = new Bitmap(imgrect.Width, imgrect.Height);
             IViewObject doc = wb.Document.DomDocument as IViewObject;
           
-            using (Graphics graphc = Graphics.FromImage(bmp))
+            using (Graphics graphics = Graphics.FromImage(bmp))
             {
                 // The HDC must be released before the Graphics is disposed.
-                IntPtr n = graphc.GetHdc();
-                doc.Draw(DVASPECT.DVASPECT_CONTENT, -1, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, n, ref imgrect, ref imgrect2, IntPtr.Zero, 0);
-                graphc.ReleaseHdc(n);
+                IntPtr hdc = graphics.GetHdc();
+                doc.Draw(DVASPECT.DVASPECT_CONTENT, -1, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, hdc, ref imgrect, ref pagerect, IntPtr.Zero, 0);
+                graphics.ReleaseHdc(hdc);
             }
             
             // Throws if nothing is subscribed. The handler receives the bitmap and is left to

@@ -7,9 +7,9 @@ namespace App.Imaging
     {
         public static void WatermarkFile(string imgfile, string markstr)
         {
-            Bitmap m=DrawWatermark(imgfile, markstr);
-            if (m != null)
-                SaveBitmap(m, imgfile);
+            Bitmap marked=DrawWatermark(imgfile, markstr);
+            if (marked != null)
+                SaveBitmap(marked, imgfile);
         }
 
         /// <summary>
@@ -38,11 +38,11 @@ namespace App.Imaging
             }
             catch (Exception)
             {
-                Bitmap x = new Bitmap(bmp.Width, bmp.Height);//解决生成大图问题
-                graphics = Graphics.FromImage(x);
-                graphics.DrawImage(bmp, new Rectangle(0,0,x.Width, x.Height),0,0,bmp.Width,bmp.Height,GraphicsUnit.Pixel);
+                Bitmap copy = new Bitmap(bmp.Width, bmp.Height);//解决生成大图问题
+                graphics = Graphics.FromImage(copy);
+                graphics.DrawImage(bmp, new Rectangle(0,0,copy.Width, copy.Height),0,0,bmp.Width,bmp.Height,GraphicsUnit.Pixel);
                 bmp.Dispose();
-                bmp = x;
+                bmp = copy;
             }
             // Spreads the text across the width: 1200 px and 32 characters give size 37. An empty
             // string divides by zero.
