@@ -22,8 +22,7 @@ namespace App.Startup {
                 try {
                     BuildErrorMessage(ex, out message, out caption);
                 } catch(Exception ex2) {                    
-                    message = StringTable.ErrorDialogFormat();
-                    message = string.Format(message, ex.Message + StringTable.ErrorDetailSeparator() + ex2.Message);
+                    message = string.Format(StringTable.ErrorDialogFormat(), ex.Message + StringTable.ErrorDetailSeparator() + ex2.Message);
                     caption = StringTable.ErrorDialogTitle();
                 }
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
